@@ -1,0 +1,23 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class BackBoardAnim : MonoBehaviour
+{
+
+	public AudioClip rim;
+
+	public BackBoardAnim()
+	{
+	}
+
+	public void OnCollisionEnter()
+	{
+		audio.PlayOneShot(rim);
+		audio.volume = 0.3f;
+	}
+
+	public void Main()
+	{
+	}
+}

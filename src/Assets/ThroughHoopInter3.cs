@@ -1,0 +1,55 @@
+using UnityEngine;
+using System;
+
+[System.Serializable]
+public class ThroughHoopInter3 : MonoBehaviour {
+    public DestroyBallinter5 moneyBall;
+	public Rigidbody basketBall;
+	public Rigidbody flameBall;
+	public int count = 0;
+	public bool running = false;
+	public int endBonusTime = 12;
+	public AudioClip net;
+	void Awake ()
+	{
+		NewBallInter5.tempBasketBall = basketBall;
+	}
+	// Update is called once per frame
+	void Update () {
+		if (DestroyBallinter5.die == 5)
+			NewBallInter5.tempBasketBall = flameBall;
+		else if (!running)
+			NewBallInter5.tempBasketBall = basketBall;
+	}
+	void OnTriggerEnter(Collider other)
+	{
+		ThroughHoopInter3 self = this;
+		if (other.gameObject.name == "Flameball(Clone)") 
+		{
+			self.count = 0;
+			Score.score += 2;
+			other.gameObject.name = "Dead Ball";
+			audio.PlayOneShot(net);
+		}
+		else if(other.gameObject.name == "Basketball(Clone)") {
+			
+			if(!self.running)
+				self.StartTimer();
+			self.count += 1;
+			Score.score += 1;
+			other.gameObject.name = "Dead Ball";
+			audio.PlayOneShot(net);
+			audio.volume = 0.2f;
+		}
+	}
+	
+	public void StartTimer() {
+		running = true;
+		Invoke("EndTimer", endBonusTime);
+	}
+	public void EndTimer() {
+		count = 0;
+		running = false;
+	}
+	
+}
