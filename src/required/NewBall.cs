@@ -8,9 +8,9 @@ public class NewBall : MonoBehaviour {
 	public static Rigidbody tempBasketBall;
 	public DestroyBasketBall stopBall;
 	public Transform[] pos;
-	Rigidbody ball1;
-	Rigidbody ball2;
-	Rigidbody ball3;
+	public Rigidbody ball1;
+	public Rigidbody ball2;
+	public Rigidbody ball3;
 	public bool canControl1 = true;
 	public bool canControl2 = true;
 	public bool canControl3 = true;
