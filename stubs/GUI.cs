@@ -32,7 +32,7 @@ namespace UnityEngine
 		public static bool Button(Rect position, string text)
 		{
 			texts.Add(text);
-			return text == Host.clicked;
+			return Host.clicked != null && text == Host.clicked;
 		}
 
 		public static void DrawTexture(Rect position, Texture image)

@@ -292,7 +292,7 @@ public class GameTests
 	[InlineData(false), InlineData(true)]
 	public void FadeAndLoadLevelFadesInLoadsFadesOutAndGoes(bool nullTexture)
 	{
-		Host.Load(2);
+		Host.Load(7);
 		if (nullTexture)
 			LevelLoadFade1.FadeAndLoadLevel((Texture2D)null, 0.5f);
 		else
