@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's immediate-mode GUI (UnityEngine.dll), not Unity itself: nothing is drawn;
 // what OnGUI drew this frame is kept for the host to show, and a button is pressed when the host clicks its text.
+// Of layout, only a group's clipping: what starts outside the current group's width or height is not drawn.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -14,25 +15,26 @@ namespace UnityEngine
 		public static readonly List<string> texts = new List<string>();
 		public static readonly List<float> alphas = new List<float>();
 
+		static Rect? group;
+
 		public static void Label(Rect position, string text)
 		{
-			texts.Add(text);
+			Draw(position, text);
 		}
 
 		public static void Label(Rect position, string text, GUIStyle style)
 		{
-			texts.Add(text);
+			Draw(position, text);
 		}
 
 		public static void Box(Rect position, string text)
 		{
-			texts.Add(text);
+			Draw(position, text);
 		}
 
 		public static bool Button(Rect position, string text)
 		{
-			texts.Add(text);
-			return Host.clicked != null && text == Host.clicked;
+			return Draw(position, text) && Host.clicked != null && text == Host.clicked;
 		}
 
 		public static void DrawTexture(Rect position, Texture image)
@@ -42,10 +44,20 @@ namespace UnityEngine
 
 		public static void BeginGroup(Rect position)
 		{
+			group = position;
 		}
 
 		public static void EndGroup()
 		{
+			group = null;
+		}
+
+		static bool Draw(Rect position, string text)
+		{
+			if (group != null && (position.x >= group.Value.width || position.y >= group.Value.height))
+				return false;
+			texts.Add(text);
+			return true;
 		}
 	}
 

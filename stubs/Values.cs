@@ -103,11 +103,16 @@ namespace UnityEngine
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
 	}
 
-	// No layout here: a rectangle only stands where the scripts pass one.
 	public struct Rect
 	{
+		public float x, y, width, height;
+
 		public Rect(float x, float y, float width, float height)
 		{
+			this.x = x;
+			this.y = y;
+			this.width = width;
+			this.height = height;
 		}
 	}
 }

@@ -243,9 +243,13 @@ public class GameTests
 	{
 		Score.score = 5;
 		Host.Load(7);
+		string[] help = { "Use buttons 1, 2, and 3 to make each character shoot.", "The ball catches on fire for extra points!!" };
 		dynamic menu = Find("Game Over").GetComponent(typeof(SlidingMenu));
-		Play("click How To Play");
+		Play("");
+		Assert.Empty(GUI.texts.Intersect(help));
+		Play("click How To Play", "");
 		Assert.Equal(600, menu.width);
+		Assert.Equal(help, GUI.texts.Intersect(help));
 		Play("click Start");
 		Assert.Equal(5, Score.lastScore);
 		Assert.Equal(0, Score.score);
