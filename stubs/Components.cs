@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's built-in components and assets (UnityEngine.dll), not Unity itself: physics
-// here is Host's plain step, and what animations and sounds play goes to Host.log in place of picture and sound.
+// here is Host's plain step, and what animations and sounds play and GUITexts show goes to Host.log in place of
+// picture and sound.
 namespace UnityEngine
 {
 	public class Rigidbody : Component
@@ -61,7 +62,19 @@ namespace UnityEngine
 
 	public class GUIText : Behaviour
 	{
-		public string text;
+		string shown;
+
+		// What it shows goes to Host.log when it changes.
+		public string text
+		{
+			get { return shown; }
+			set
+			{
+				if (value != shown)
+					Host.Report(gameObject.name + " shows " + value);
+				shown = value;
+			}
+		}
 	}
 
 	public class GUITexture : Behaviour

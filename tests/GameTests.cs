@@ -399,8 +399,8 @@ public class GameTests
 	public void FrameRateShowsFramesPerSecondOrTurnsItselfOff()
 	{
 		Host.Load(2);
-		Play("wait 0.6");
-		Assert.Equal("50.00", Find("Frame Rate").guiText.text);
+		Play("wait 1.1");
+		Assert.Equal(new[] { "Frame Rate shows 50.00" }, Log.Where(line => line.Contains(" shows ")));
 		TextWriter output = Console.Out;
 		StringWriter console = new StringWriter();
 		Console.SetOut(console);
