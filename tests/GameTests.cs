@@ -86,14 +86,18 @@ public class GameTests
 	{
 		Host.Load(level);
 		GameObject[] rack = ((dynamic)Script("Rack")).ball1;
+		Script("Rack").GetType().GetField("die").SetValue(null, 6);
 		for (int i = 0; i < 6; i++)
-			Play("press Player3", "release Player3", "wait 1");
-		Assert.All(rack, ball => Assert.False(ball));
+		{
+			Play("press Player3", "release Player3", "release Player3", "wait 1");
+			Assert.Equal(i + 1, rack.Count(ball => !ball));
+		}
 		Play("press Player3", "release Player3", "wait 1.8");
 		Assert.Equal(6, Log.Count(line => line == "Player3 plays fire"));
 		Assert.DoesNotContain("loaded level " + next, Log);
 		Play("wait 0.2");
 		Assert.Contains("loaded level " + next, Log);
+		Assert.Empty(Host.exceptions);
 	}
 
 	// The hoop
@@ -102,6 +106,7 @@ public class GameTests
 	public void FlameballScoresTwo()
 	{
 		Host.Load(2);
+		Play("");
 		DestroyBasketBall.die = 5;
 		Play("press Player1", "release Player1", "wait 1.5");
 		Assert.Equal("Flameball(Clone)", ((dynamic)Script("Shooter")).ball1.gameObject.name);

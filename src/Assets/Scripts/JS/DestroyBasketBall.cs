@@ -18,15 +18,24 @@ public class DestroyBasketBall : MonoBehaviour
 
 	public static int die;
 
+	private bool reloading;
+
+	// Each round starts with a full rack.
+	public void Start()
+	{
+		die = 0;
+	}
+
 	public void Update()
 	{
-		if (Input.GetButtonUp("Player3"))
+		if (Input.GetButtonUp("Player3") && !reloading && die < 6)
 		{
 			GameObject[] balls = ball1;
 			GameObject[] gameObjects = balls;
 			die = checked(die + 1);
 			UnityEngine.Object.Destroy(balls[RuntimeServices.NormalizeArrayIndex(gameObjects, die - 1)]);
 			StartCoroutine(StartNewStage());
+			StartCoroutine(Reload());
 		}
 	}
 
@@ -40,6 +49,14 @@ public class DestroyBasketBall : MonoBehaviour
 				Application.LoadLevel(3);
 			}
 		}
+	}
+
+	// Player3 has no ball for a second after a throw, as in the shooter's MakeBall3.
+	public IEnumerator Reload()
+	{
+		reloading = true;
+		yield return new WaitForSeconds((float)1.0);
+		reloading = false;
 	}
 
 	public void Main()
