@@ -117,10 +117,10 @@ public class GameTests
 
 	// Flame ball or not, after: not running with die 5; running with die 0; running with die 5.
 	[Theory]
-	[InlineData(2, true, false, true)]
-	[InlineData(3, false, false, true)]
-	[InlineData(8, true, true, true)]
-	public void EachHoopHasItsFlameballRule(int level, bool afterFifth, bool whileRunning, bool both)
+	[InlineData(2), InlineData(3), InlineData(4), InlineData(5), InlineData(6)]
+	[InlineData(8), InlineData(9), InlineData(10), InlineData(11), InlineData(12)]
+	[InlineData(13), InlineData(14), InlineData(15), InlineData(16), InlineData(17)]
+	public void EachHoopGivesTheFlameballAfterTheFifthThrowOnly(int level)
 	{
 		Host.Load(level);
 		dynamic hoop = Script("Hoop");
@@ -137,7 +137,7 @@ public class GameTests
 			Play("");
 			flame[i] = ball.GetValue(null) == hoop.flameBall;
 		}
-		Assert.Equal(new[] { afterFifth, whileRunning, both }, flame);
+		Assert.Equal(new[] { true, false, true }, flame);
 	}
 
 	[Fact]

@@ -16,7 +16,7 @@ public class ThroughHoop3 : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		if (running && DestroyBasketBall3.die == 5)
+		if (DestroyBasketBall3.die == 5)
 			NewBall3.tempBasketBall = flameBall;
 		else if (!running)
 			NewBall3.tempBasketBall = basketBall;

@@ -16,7 +16,7 @@ public class ThroughHoop4 : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		if (running && DestroyBasketBall4.die == 5)
+		if (DestroyBasketBall4.die == 5)
 			NewBall4.tempBasketBall = flameBall;
 		else if (!running)
 			NewBall4.tempBasketBall = basketBall;

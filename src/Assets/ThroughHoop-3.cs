@@ -15,7 +15,7 @@ public class ThroughHoop5 : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		if (running && DestroyBasketBall5.die == 5)
+		if (DestroyBasketBall5.die == 5)
 			NewBall5.tempBasketBall = flameBall;
 		else if (!running)
 			NewBall5.tempBasketBall = basketBall;

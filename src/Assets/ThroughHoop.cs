@@ -17,7 +17,7 @@ public class ThroughHoop2 : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		if (running && DestroyBasketBall2.die == 5)
+		if (DestroyBasketBall2.die == 5)
 			NewBall2.tempBasketBall = flameBall;
 		else if (!running)
 			NewBall2.tempBasketBall = basketBall;

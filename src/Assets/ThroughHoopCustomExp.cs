@@ -16,7 +16,7 @@ public class ThroughHoopCustomExp : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		if (running || DestroyBallExp3.die == 5)
+		if (DestroyBallExp3.die == 5)
 			NewBallExp3.tempBasketBall = flameBall;
 		else if (!running)
 			NewBallExp3.tempBasketBall = basketBall;

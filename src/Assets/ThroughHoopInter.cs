@@ -16,7 +16,7 @@ public class ThroughHoopInter : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		if (running || DestroyBallinter1.die == 5)
+		if (DestroyBallinter1.die == 5)
 			NewBallInter1.tempBasketBall = flameBall;
 		else if (!running)
 			NewBallInter1.tempBasketBall = basketBall;

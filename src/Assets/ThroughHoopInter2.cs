@@ -16,7 +16,7 @@ public class ThroughHoopInter2 : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		if (running && DestroyBallinter4.die == 5)
+		if (DestroyBallinter4.die == 5)
 			NewBallInter4.tempBasketBall = flameBall;
 		else if (!running)
 			NewBallInter4.tempBasketBall = basketBall;
