@@ -377,8 +377,8 @@ public class GameTests
 		Play("");
 		Assert.True(Screen.lockCursor);
 		Assert.Equal(0f, shooter.rotation.y);
-		Play("axis Horizontal 1");
-		Assert.True(shooter.rotation.y > 0);
+		Play("axis Horizontal 1", "wait 0.98");
+		Assert.Equal(1f, shooter.rotation.y, 3);
 	}
 
 	[Fact]

@@ -20,7 +20,7 @@ Screen.lockCursor = true;
 		forward = transform.forward;
 		right = new Vector3 (forward.z, 0, -forward.x);
 		float moveHorizontal = Input.GetAxis ("Horizontal") * Time.deltaTime;
-		transform.Rotate(0, moveHorizontal/360/2, 0);
+		transform.Rotate(0, moveHorizontal*360/2, 0);
 				
 	}
 	
