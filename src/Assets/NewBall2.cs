@@ -2,12 +2,12 @@ using System.Collections;
 using UnityEngine;
 
 [System.Serializable]
-public class NewBall3 : MonoBehaviour {
+public class NewBall2 : MonoBehaviour {
 	public object newball;
 
 	public static Rigidbody tempBasketBall;
 
-	public DestroyBasketBall3 stopBall;
+	public DestroyBasketBall2 stopBall;
 
 	public Transform[] pos;
 
@@ -109,18 +109,18 @@ public class NewBall3 : MonoBehaviour {
 
 
 	public IEnumerator MakeBall3(object pos) {
-		if (DestroyBasketBall3.die < 6) {
+		if (DestroyBasketBall2.die < 6) {
 			yield return new WaitForSeconds(1);
 			Transform spawn = ((Component)pos).transform;
 			ball3 = (Rigidbody)Instantiate(tempBasketBall, spawn.position, spawn.rotation);	
 			ball3.transform.parent = b3Parent;		
 			canControl3 = true;
 		}
-		if (DestroyBasketBall3.die == 6)
+		if (DestroyBasketBall2.die == 6)
 			canControl3 = false;
 	}
 
-	public IEnumerator DestroyBall(Rigidbody ball) { 
+	public IEnumerator DestroyBall(Rigidbody ball) {
 		yield return new WaitForSeconds(destroyTime);
 		Destroy(ball.gameObject);
 	}
