@@ -23,19 +23,18 @@ public class ThroughHoopCustomInter : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider other)
 	{
-		ThroughHoopCustomInter self = this;
 		if (other.gameObject.name == "Flameball(Clone)") 
 		{
-			self.count = 0;
+			count = 0;
 			Score.score += 2;
 			other.gameObject.name = "Dead Ball";
 			audio.PlayOneShot(net);
 		}
 		else if(other.gameObject.name == "Basketball(Clone)") {
 			
-			if(!self.running)
-				self.StartTimer();
-			self.count += 1;
+			if(!running)
+				StartTimer();
+			count += 1;
 			Score.score += 1;
 			other.gameObject.name = "Dead Ball";
 			audio.PlayOneShot(net);
