@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Collections;
-using Boo.Lang;
 
 [System.Serializable()]
 public class NewBallInter3 : MonoBehaviour

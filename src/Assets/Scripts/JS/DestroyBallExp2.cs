@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -30,10 +29,7 @@ public class DestroyBallExp2 : MonoBehaviour
 	{
 		if (Input.GetButtonUp("Player3") && !reloading && die < 6)
 		{
-			GameObject[] balls = ball1;
-			GameObject[] gameObjects = balls;
-			die = checked(die + 1);
-			UnityEngine.Object.Destroy(balls[RuntimeServices.NormalizeArrayIndex(gameObjects, die - 1)]);
+			Destroy(ball1[die++]);
 			StartCoroutine(StartNewStage());
 			StartCoroutine(Reload());
 		}
