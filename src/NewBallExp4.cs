@@ -34,7 +34,7 @@ public class NewBallExp4 : MonoBehaviour
 		{
 			player1.animation.PlayQueued("aim");
 		}
-		else if (Input.GetButtonUp("Player1") && canControl1 == true)
+		else if (Input.GetButtonUp("Player1") && canControl1)
 		{
 			player1.animation.PlayQueued("fire");
 			ball1.transform.parent = null;
@@ -49,7 +49,7 @@ public class NewBallExp4 : MonoBehaviour
 		{
 			player2.animation.PlayQueued("aim");
 		}
-		else if (Input.GetButtonUp("Player2") && canControl2 == true)
+		else if (Input.GetButtonUp("Player2") && canControl2)
 		{
 			player2.animation.PlayQueued("fire");
 			ball2.transform.parent = null;
@@ -64,7 +64,7 @@ public class NewBallExp4 : MonoBehaviour
 		{
 			player3.animation.PlayQueued("aim");
 		}
- 		else if (Input.GetButtonUp("Player3") && canControl3 == true)
+ 		else if (Input.GetButtonUp("Player3") && canControl3)
 		{
 			player3.animation.PlayQueued("fire");
 			ball3.transform.parent = null;

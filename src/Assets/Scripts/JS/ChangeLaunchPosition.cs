@@ -13,13 +13,13 @@ public class ChangeLaunchPosition : MonoBehaviour
 
 	public ChangeLaunchPosition()
 	{
-		Speed = (int)2L;
+		Speed = 2;
 	}
 
 	public void Update()
 	{
 		if (changePosition.count == 3)
-			transform.Translate((float)((0.03 * -1)), 0f, ((0.002f * -1) * Speed));
+			transform.Translate(-0.03f, 0f, -0.002f * Speed);
 	}
 
 	public void Main()

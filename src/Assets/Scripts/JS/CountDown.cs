@@ -53,7 +53,7 @@ public class CountDown : MonoBehaviour
 	{
 		if (countDown == 0)
 		{
-			yield return new WaitForSeconds((float)3.0);
+			yield return new WaitForSeconds(3);
 			Application.LoadLevel(1);
 			Screen.showCursor = true;
 		}

@@ -41,7 +41,7 @@ public class DestroyBallInter2 : MonoBehaviour
 		{
 			if (Input.GetButtonUp("Player3") && die == 6)
 			{
-				yield return new WaitForSeconds((float)3.0);
+				yield return new WaitForSeconds(3);
 				Application.LoadLevel(10);
 			}
 		}
@@ -51,7 +51,7 @@ public class DestroyBallInter2 : MonoBehaviour
 	public IEnumerator Reload()
 	{
 		reloading = true;
-		yield return new WaitForSeconds((float)1.0);
+		yield return new WaitForSeconds(1);
 		reloading = false;
 	}
 
