@@ -7,9 +7,8 @@ public class HowBouncy : MonoBehaviour {
 	
 	// Use this for initialization
 	public void Start () {
-		float bounce2 = bounce;
-		var temp = collider.material;
-		temp.bouncyness = bounce2;
-		collider.material = temp;
+		var material = collider.material;
+		material.bouncyness = bounce;
+		collider.material = material;
 	}	
 }

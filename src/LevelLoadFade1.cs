@@ -38,15 +38,13 @@ public class LevelLoadFade1 : MonoBehaviour {
 		float a = 0;
 		while (t < fadeLength) {			
 			t += Time.deltaTime;
-			float a2 = Mathf.InverseLerp(0, fadeLength, t);
-			a = a2;
+			a = Mathf.InverseLerp(0, fadeLength, t);
 			var c2 = guiTexture.color;
 			c2.a = a;
 			guiTexture.color = c2;
 			yield return null;
 		}		
-		float a3 = 1;
-		a = a3;
+		a = 1;
 		var c3 = guiTexture.color;
 		c3.a = a;
 		guiTexture.color = c3;
@@ -55,15 +53,13 @@ public class LevelLoadFade1 : MonoBehaviour {
 		t = 0;
 		while (t < fadeLength) {			
 			t += Time.deltaTime;
-			float a4 = Mathf.InverseLerp(fadeLength, 0, t);
-			a = a4;
+			a = Mathf.InverseLerp(fadeLength, 0, t);
 			var c4 = guiTexture.color;
 			c4.a = a;
 			guiTexture.color = c4;
 			yield return null;
 		}
-		float a5 = 0;
-		a = a5;
+		a = 0;
 		var c5 = guiTexture.color;
 		c5.a = a;
 		guiTexture.color = c5;

@@ -33,8 +33,7 @@ public class fadeInFadeOut : MonoBehaviour
 	
 	public void Start()
 	{
-		var self = this;
 		alpha = 1;
-		self.fadeIn();
+		fadeIn();
 	}
 }
