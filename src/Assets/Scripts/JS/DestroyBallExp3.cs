@@ -35,13 +35,10 @@ public class DestroyBallExp3 : MonoBehaviour
 
 	public IEnumerator StartNewStage()
 	{
-		checked
+		if (Input.GetButtonUp("Player3") && die == 6)
 		{
-			if (Input.GetButtonUp("Player3") && die == 6)
-			{
-				yield return new WaitForSeconds(3);
-				Application.LoadLevel(16);
-			}
+			yield return new WaitForSeconds(3);
+			Application.LoadLevel(16);
 		}
 	}
 

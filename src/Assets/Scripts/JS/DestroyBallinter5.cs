@@ -37,13 +37,10 @@ public class DestroyBallinter5 : MonoBehaviour
 
 	public IEnumerator StartNewStage()
 	{
-		checked
+		if (Input.GetButtonUp("Player3") && die == 6)
 		{
-			if (Input.GetButtonUp("Player3") && die == 6)
-			{
-				yield return new WaitForSeconds(3);
-				Application.LoadLevel(7);
-			}
+			yield return new WaitForSeconds(3);
+			Application.LoadLevel(7);
 		}
 	}
 

@@ -39,13 +39,10 @@ public class DestroyBasketBall2 : MonoBehaviour
 
 	public IEnumerator StartNewStage()
 	{
-		checked
+		if (Input.GetButtonUp("Player3") && die == 6)
 		{
-			if (Input.GetButtonUp("Player3") && die == 6)
-			{
-				yield return new WaitForSeconds(3);
-				Application.LoadLevel(4);
-			}
+			yield return new WaitForSeconds(3);
+			Application.LoadLevel(4);
 		}
 	}
 
