@@ -92,6 +92,4 @@ public class NewBall5 : MonoBehaviour {
 		Destroy(ball.gameObject);
 		
 	}
-	public void Main () {
-	}
 }

@@ -7,17 +7,9 @@ public class BackBoardAnim : MonoBehaviour
 
 	public AudioClip rim;
 
-	public BackBoardAnim()
-	{
-	}
-
 	public void OnCollisionEnter()
 	{
 		audio.PlayOneShot(rim);
 		audio.volume = 0.3f;
-	}
-
-	public void Main()
-	{
 	}
 }

@@ -21,8 +21,4 @@ public class ChangeLaunchPosition : MonoBehaviour
 		if (changePosition.count == 3)
 			transform.Translate(-0.03f, 0f, -0.002f * Speed);
 	}
-
-	public void Main()
-	{
-	}
 }

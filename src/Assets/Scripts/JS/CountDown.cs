@@ -58,8 +58,4 @@ public class CountDown : MonoBehaviour
 			Screen.showCursor = true;
 		}
 	}
-
-	public void Main()
-	{
-	}
 }

@@ -11,10 +11,6 @@ public class DestroyBallExp2 : MonoBehaviour
 
 	public NewBall3 deactivate;
 
-	public DestroyBallExp2()
-	{
-	}
-
 	public static int die;
 
 	private bool reloading;
@@ -50,9 +46,5 @@ public class DestroyBallExp2 : MonoBehaviour
 		reloading = true;
 		yield return new WaitForSeconds(1);
 		reloading = false;
-	}
-
-	public void Main()
-	{
 	}
 }

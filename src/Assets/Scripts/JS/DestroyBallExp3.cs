@@ -9,10 +9,6 @@ public class DestroyBallExp3 : MonoBehaviour
 
 	public GameObject[] ball1;
 
-	public DestroyBallExp3()
-	{
-	}
-
 	public static int die;
 
 	private bool reloading;
@@ -48,9 +44,5 @@ public class DestroyBallExp3 : MonoBehaviour
 		reloading = true;
 		yield return new WaitForSeconds(1);
 		reloading = false;
-	}
-
-	public void Main()
-	{
 	}
 }

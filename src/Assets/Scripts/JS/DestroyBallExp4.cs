@@ -11,10 +11,6 @@ public class DestroyBallExp4 : MonoBehaviour
 
 	public NewBallCustomExp deactivate;
 
-	public DestroyBallExp4()
-	{
-	}
-
 	public static int die;
 
 	private bool reloading;
@@ -50,9 +46,5 @@ public class DestroyBallExp4 : MonoBehaviour
 		reloading = true;
 		yield return new WaitForSeconds(1);
 		reloading = false;
-	}
-
-	public void Main()
-	{
 	}
 }

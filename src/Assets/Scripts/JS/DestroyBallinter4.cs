@@ -11,10 +11,6 @@ public class DestroyBallinter4 : MonoBehaviour
 
 	public NewBallCustomInter deactivate;
 
-	public DestroyBallinter4()
-	{
-	}
-
 	public static int die;
 
 	private bool reloading;
@@ -50,9 +46,5 @@ public class DestroyBallinter4 : MonoBehaviour
 		reloading = true;
 		yield return new WaitForSeconds(1);
 		reloading = false;
-	}
-
-	public void Main()
-	{
 	}
 }

@@ -11,10 +11,6 @@ public class DestroyBasketBall : MonoBehaviour
 
 	public NewBall deactivate;
 
-	public DestroyBasketBall()
-	{
-	}
-
 	public static int die;
 
 	private bool reloading;
@@ -50,9 +46,5 @@ public class DestroyBasketBall : MonoBehaviour
 		reloading = true;
 		yield return new WaitForSeconds(1);
 		reloading = false;
-	}
-
-	public void Main()
-	{
 	}
 }

@@ -13,10 +13,6 @@ public class DestroyBasketBall2 : MonoBehaviour
 
 	public NewBall deactivate;
 
-	public DestroyBasketBall2()
-	{
-	}
-
 	public static int die;
 
 	private bool reloading;
@@ -52,9 +48,5 @@ public class DestroyBasketBall2 : MonoBehaviour
 		reloading = true;
 		yield return new WaitForSeconds(1);
 		reloading = false;
-	}
-
-	public void Main()
-	{
 	}
 }
