@@ -4,10 +4,10 @@ using System.Collections;
 [System.Serializable]
 public class NewBallExp1 : MonoBehaviour
 {
-	public  object                                       newball;
-	public  static  Rigidbody                            tempBasketBall;
-	public  DestroyBallExp1 stopBall;
-	public  Transform[]                                  pos;
+	public object newball;
+	public static Rigidbody tempBasketBall;
+	public DestroyBallExp1 stopBall;
+	public Transform[] pos;
 	public Rigidbody ball1;
 	public Rigidbody ball2;
 	public Rigidbody ball3;

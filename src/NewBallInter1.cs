@@ -2,8 +2,9 @@ using System;
 using System.Collections;
 using UnityEngine;
 
-[System.Serializable]public class NewBallInter1 : MonoBehaviour
-	{
+[System.Serializable]
+public class NewBallInter1 : MonoBehaviour
+{
     public object newball;
     public static Rigidbody tempBasketBall;
 
